@@ -109,8 +109,8 @@ public class InAppWeaponManager : MonoBehaviour
         yield return new WaitForSeconds(.8f);
 
         // Fills every combo slot by cycling through the stage clips. With 3 clips and 5 slots the
-        // order is 0,1,2,0,1: the reset branch uses clip 0 and leaves j at 0, so the next slot
-        // writes clip 0 again. An empty clip array leaves the combo unchanged.
+        // order is 0,1,2,0,1: the reset branch writes clip 0 and moves j on to 1. An empty clip
+        // array leaves the combo unchanged.
         int j = 0;
         int animlength = FCAnim.Length;
 
@@ -127,6 +127,7 @@ public class InAppWeaponManager : MonoBehaviour
             {
                 j = 0;
                 attackTrigger.attackCombo[a] = FCAnim[j];
+                j++;
             }
         }
 
@@ -152,6 +153,7 @@ public class InAppWeaponManager : MonoBehaviour
             {
                 j = 0;
                 attackTrigger.attackCombo[a] = SCAnim[j];
+                j++;
             }
         }
 
@@ -178,6 +180,7 @@ public class InAppWeaponManager : MonoBehaviour
             {
                 j = 0;
                 attackTrigger.attackCombo[a] = TCAnim[j];
+                j++;
             }
         }
 
@@ -203,6 +206,7 @@ public class InAppWeaponManager : MonoBehaviour
             {
                 j = 0;
                 attackTrigger.attackCombo[a] = FRCAnim[j];
+                j++;
             }
         }
 
@@ -232,6 +236,7 @@ public class InAppWeaponManager : MonoBehaviour
             {
                 j = 0;
                 attackTrigger.attackCombo[a] = UnArmedAnim[j];
+                j++;
             }
         }
     }
@@ -256,6 +261,7 @@ public class InAppWeaponManager : MonoBehaviour
             {
                 j = 0;
                 attackTrigger.attackCombo[a] = UnArmedAnim[j];
+                j++;
             }
         }
     }
@@ -282,6 +288,7 @@ public class InAppWeaponManager : MonoBehaviour
             {
                 j = 0;
                 attackTrigger.attackCombo[a] = UnArmedAnim[j];
+                j++;
             }
         }
     }
@@ -306,6 +313,7 @@ public class InAppWeaponManager : MonoBehaviour
             {
                 j = 0;
                 attackTrigger.attackCombo[a] = UnArmedAnim[j];
+                j++;
             }
         }
     }

@@ -68,7 +68,7 @@ public static class LevelScene
         g.tag = tag;
         g.AddComponent<Animator>();
         g.AddComponent<NavMeshAgent>();
-        g.AddComponent<Rigidbody>().isKinematic = true;
+        g.AddComponent<Rigidbody>();
         g.AddComponent<CapsuleCollider>().center = new Vector3(0, 1, 0);
         return g;
     }
@@ -329,7 +329,7 @@ public static class LevelScene
         GameObject enemy = Make("Enemy", levelObject, s + new Vector3(120, 0, 40));
         enemy.tag = "Enemy";
         enemy.AddComponent<Animator>();
-        enemy.AddComponent<Rigidbody>().isKinematic = true;
+        enemy.AddComponent<Rigidbody>();
         Box(enemy, 1, false);
         enemy.AddComponent<EnemyCoveredArea>().bounds = Make("EnemyBounds", null, enemy.transform.position);
         GameObject laser = Make("Laser", null, s + new Vector3(140, 1, 40));

@@ -68,7 +68,7 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public float fieldOfView = 60f;
+        const float fieldOfView = 60f;
 
         /// <summary>The enabled camera tagged MainCamera.</summary>
         public static Camera main

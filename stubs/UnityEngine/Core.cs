@@ -33,14 +33,7 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 
-        public static Object FindObjectOfType(Type type)
-        {
-            foreach (GameObject g in Engine.objects.ToArray())
-                if (g.activeInHierarchy)
-                    foreach (Component c in g.components)
-                        if (type.IsInstanceOfType(c)) return c;
-            return null;
-        }
+        public static Object FindObjectOfType(Type type) { return Array.Find(FindObjectsOfType<Component>(false), type.IsInstanceOfType); }
 
         /// <summary>Every loaded object of the type; inactive ones too when asked.</summary>
         public static T[] FindObjectsOfType<T>(bool includeInactive) where T : Object
@@ -97,7 +90,7 @@ namespace UnityEngine
         public Component AddComponent(Type type)
         {
             foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
-                if (GetComponent(r.type) == null) AddComponent(r.type);
+                if (!components.Exists(r.type.IsInstanceOfType)) AddComponent(r.type);
             Component c = (Component)Activator.CreateInstance(type);
             Attach(c);
             if (activeInHierarchy && !Engine.building) Engine.Wake(c);
@@ -108,12 +101,6 @@ namespace UnityEngine
         {
             c.owner = this;
             components.Add(c);
-        }
-
-        public Component GetComponent(Type type)
-        {
-            foreach (Component c in components) if (type.IsInstanceOfType(c)) return c;
-            return null;
         }
 
         public T GetComponent<T>()
@@ -200,7 +187,6 @@ namespace UnityEngine
         public string tag { get { return owner.tag; } set { owner.tag = value; } }
 
         public bool CompareTag(string t) { return owner.CompareTag(t); }
-        public Component GetComponent(Type type) { return owner.GetComponent(type); }
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
         public T GetComponentInParent<T>() { return owner.GetComponentInParent<T>(); }
         public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
@@ -241,9 +227,7 @@ namespace UnityEngine
         internal int steppedFrame;
     }
 
-    public class YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
@@ -256,7 +240,7 @@ namespace UnityEngine
         {
             if (!gameObject.activeInHierarchy)
             {
-                Debug.Log("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
+                Console.Error.WriteLine("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
                 return null;
             }
             Coroutine c = new Coroutine { routine = routine, owner = this };
@@ -282,7 +266,7 @@ namespace UnityEngine
         public static float timeScale = 1f;
     }
 
-    public enum KeyCode { None, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, Space }
+    public enum KeyCode { A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z }
 
     public static class Input
     {
@@ -302,8 +286,8 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width { get; internal set; } = 1920;
-        public static int height { get; internal set; } = 1080;
+        public static int width { get { return 1920; } }
+        public static int height { get { return 1080; } }
     }
 
     public static class Application
@@ -311,9 +295,10 @@ namespace UnityEngine
         public static void LoadLevel(string name) { SceneManagement.SceneManager.LoadScene(name); }
     }
 
+    /// <summary>The player's log, which nobody reads here; what the scripts throw goes to standard error.</summary>
     public static class Debug
     {
-        public static void Log(object message) { Engine.log.WriteLine(message); }
+        public static void Log(object message) { }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
     }
 
@@ -348,11 +333,7 @@ namespace UnityEngine
         internal static bool building;
         internal static string activeScene = string.Empty, pendingScene;
         internal static Vector2? click;
-        internal static System.IO.TextWriter log = System.IO.TextWriter.Null;
-        public static int frameCount { get; private set; }
-
-        /// <summary>Where Debug.Log and print go; nowhere unless the host says.</summary>
-        public static System.IO.TextWriter Log { set { log = value; } }
+        static int frameCount;
 
         /// <summary>Registers the code that builds a scene's objects, as the scene file would hold them.</summary>
         public static void AddScene(string name, Action build) { scenes[name] = build; }
@@ -419,7 +400,7 @@ namespace UnityEngine
         static void Starts()
         {
             foreach (MonoBehaviour m in Live())
-                if (!m.started) { m.started = true; Send(m, "Start"); }
+                if (!m.started && m.enabled && m.gameObject.activeInHierarchy) { m.started = true; Send(m, "Start"); }
         }
 
         static void Broadcast(string message)

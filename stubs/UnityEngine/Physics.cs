@@ -40,7 +40,6 @@ namespace UnityEngine
     {
         public Vector3 velocity;
         public RigidbodyConstraints constraints;
-        public bool isKinematic;
         public override string ToString() { return "constraints " + constraints; }
     }
 

@@ -42,17 +42,8 @@ namespace UnityEngine
         public Vector3 forward { get { return rotation * Vector3.forward; } }
         public Vector3 right { get { return rotation * Vector3.right; } }
 
-        /// <summary>A direct child by name, or a path of names joined by '/'; inactive children count.</summary>
-        public Transform Find(string path)
-        {
-            Transform t = this;
-            foreach (string part in path.Split('/'))
-            {
-                t = t.children.Find(c => c.name == part);
-                if (t == null) return null;
-            }
-            return t;
-        }
+        /// <summary>The direct child of that name; inactive children count.</summary>
+        public Transform Find(string childName) { return children.Find(c => c.name == childName); }
 
         internal Transform FindDeep(string childName)
         {

@@ -59,7 +59,6 @@ namespace UnityEngine
         {
             if (Engine.click == null || !position.Contains(matrix.InversePoint(Engine.click.Value))) return false;
             Engine.click = null;
-            Debug.Log("GUI button \"" + text + "\" clicked");
             return true;
         }
     }

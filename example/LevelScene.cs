@@ -214,13 +214,12 @@ public static class LevelScene
         run.camra = camObject;
         run.fastrn_btn = Make("FastRunButton", canvas, default(Vector3), false);
 
-        BuildLevels(lm, pd, pm, catchBar, radiusFill, bullyPush);
+        BuildLevels(lm, pm, catchBar, radiusFill, bullyPush);
 
         // the shared spots: actions, level-end zones, doors, kitchen and lawn, cameras, characters, effects
         Vector3 s = Shared;
         pickItem pickUp = Zone("PickUpSpot", levelObject, s).AddComponent<pickItem>();
         pickUp.pickupItem = pickUp.requirePosition = true;
-        pickUp.m_Animation = 2;
         pickUp.item = Make("Pan", levelObject, s + new Vector3(0, 1, 2));
         Make("Pan glow", pickUp.item, pickUp.item.transform.position);
         pickItem place = Zone("PlaceSpot", levelObject, s + new Vector3(10, 0, 0)).AddComponent<pickItem>();
@@ -233,7 +232,7 @@ public static class LevelScene
         levelTrigger.Trigger = true;
         foreach (pickItem spot in new[] { pickUp, place, fire, button, levelTrigger })
         {
-            if (spot.m_Animation == 0) spot.m_Animation = 1;
+            spot.m_Animation = spot == pickUp ? 2 : 1;
             spot.pickup = new[] { pickUpButton };
             spot.push = new[] { pushButton };
         }
@@ -380,7 +379,7 @@ public static class LevelScene
     }
 
     /// <summary>Each level's objects, its player position and its customer items, off until the level starts.</summary>
-    static void BuildLevels(LevelManager lm, pickdrop pd, PlayerMovement pm, GameObject catchBar, Image radiusFill, Button[] bullyPush)
+    static void BuildLevels(LevelManager lm, PlayerMovement pm, GameObject catchBar, Image radiusFill, Button[] bullyPush)
     {
         const BindingFlags field = BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase;
         GameObject[] specifics = new GameObject[11];

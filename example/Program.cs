@@ -19,7 +19,7 @@ public static class Program
             if (line.Trim().Length == 0 || line.TrimStart().StartsWith("#")) continue;
             Console.WriteLine("> " + line);
             try { Console.Write(Play.Do(line)); }
-            catch (ArgumentException e) { Console.WriteLine("  " + e.Message); }
+            catch (Exception e) { Console.WriteLine("  " + e.Message); }
         }
     }
 }

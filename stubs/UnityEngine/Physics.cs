@@ -60,12 +60,7 @@ namespace UnityEngine
 
         static List<Collider> Colliders()
         {
-            List<Collider> all = new List<Collider>();
-            foreach (GameObject g in Engine.objects)
-                if (g.activeInHierarchy)
-                    foreach (Component c in g.components)
-                        if (c is Collider col && col.enabled) all.Add(col);
-            return all;
+            return new List<Collider>(Array.FindAll(Object.FindObjectsOfType<Collider>(false), c => c.enabled));
         }
 
         static bool Overlap(Collider a, Collider b)

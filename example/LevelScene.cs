@@ -122,8 +122,8 @@ public static class LevelScene
         Image radiusFill = Make("RadiusFill", catchBar).AddComponent<Image>();
         Button pickUpButton = Make("PickUpButton", canvas, default(Vector3), false).AddComponent<Button>();
         Button pushButton = Make("PushButton", canvas, default(Vector3), false).AddComponent<Button>();
-        Button[] bullyPush = new Button[3];
-        for (int i = 0; i < 3; i++) bullyPush[i] = Make("BullyPush" + i, canvas, default(Vector3), false).AddComponent<Button>();
+        Button[] bullyPush = new Button[4];
+        for (int i = 0; i < 4; i++) bullyPush[i] = Make("BullyPush" + i, canvas, default(Vector3), false).AddComponent<Button>();
         GameObject blackScreen = Make("BlackScreen", canvas, default(Vector3), false);
         GameObject blackPanel = Make("BlackPanel", canvas, default(Vector3), false);
         GameObject passengerCanvas = Make("PassengerCanvas", canvas, default(Vector3), false);
@@ -226,13 +226,16 @@ public static class LevelScene
         place.placeItem = true;
         pickItem fire = Zone("FireSpot", levelObject, s + new Vector3(20, 0, 0)).AddComponent<pickItem>();
         fire.throwParticles = true;
+        pickItem extinguisher = Zone("FireExSpot", levelObject, s + new Vector3(25, 0, 0)).AddComponent<pickItem>();
+        extinguisher.pickupItem = extinguisher.requirePosition = true;
+        extinguisher.item = Make("fireex", levelObject, s + new Vector3(25, 1, 2));
         pickItem button = Zone("ButtonSpot", levelObject, s + new Vector3(30, 0, 0)).AddComponent<pickItem>();
         button.PlayAnimation = true;
         pickItem levelTrigger = Zone("TriggerSpot", levelObject, s + new Vector3(40, 0, 0)).AddComponent<pickItem>();
         levelTrigger.Trigger = true;
-        foreach (pickItem spot in new[] { pickUp, place, fire, button, levelTrigger })
+        foreach (pickItem spot in new[] { pickUp, place, fire, extinguisher, button, levelTrigger })
         {
-            spot.m_Animation = spot == pickUp ? 2 : 1;
+            spot.m_Animation = spot.pickupItem ? 2 : 1;
             spot.pickup = new[] { pickUpButton };
             spot.push = new[] { pushButton };
         }
@@ -281,6 +284,7 @@ public static class LevelScene
         GameObject ovenDoor = Item("ovan door", oven, s + new Vector3(84, 1, 30));
         ovenDoor.AddComponent<microdoor>().anim = oven.AddComponent<Animator>();
         Image black = blackScreen.AddComponent<Image>();
+        black.color = Color.black;
         foreach (EnterLawn way in new[] { Zone("EnterLawn", null, s + new Vector3(80, 0, 40)).AddComponent<EnterLawn>(), Zone("EnterHouse", null, s + new Vector3(80, 0, 65)).AddComponent<EnterLawn>() })
         {
             way.blackScreen = black;

@@ -119,6 +119,7 @@ public class Jobs
         Assert.True(Game.Shown("Lawn"));
         Assert.Equal(Game.Get("EnterLawn point").transform.position, Game.Get("Player").transform.position);
         Assert.True(Game.Shown("BlackScreen"));
+        Assert.Equal(Color.black, Game.Of<Image>("BlackScreen").color);
         Game.Do("wait 3");
         Assert.False(Game.Shown("BlackScreen"));
         Assert.Equal(0f, Game.Of<Image>("BlackScreen").color.a, 2);

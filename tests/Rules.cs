@@ -34,8 +34,12 @@ public class Rules
         Game.Start(3);
         Assert.True(Game.Shown("LevelManager.Cutsceneplayer"));
         Assert.Equal(LevelScene.Area(1), Game.Get("Player").transform.position);
-        Game.Do("wait 6.1");
+        Game.Do("wait 5.9");
+        Assert.False(Game.Shown("StartPopUp"));
+        Game.Do("wait 0.2");
         Assert.Equal(LevelScene.Area(3), Game.Get("Player").transform.position);
+        Assert.True(Game.Shown("StartPopUp"));
+        Assert.Equal("pick up the scattered items,putback to tray and take the tray to kitchen", Game.Of<Text>("StartText").text);
         Assert.True(Game.Shown("pickdrop.table_dropparticle"));
         foreach (string item in new[] { "Tortilla", "Dropable", "Cherries", "Dropable" })
             Game.Do("look " + item, "call Player handpress", "wait 2");
@@ -155,11 +159,11 @@ public class Rules
     public void ExtinguisherPutsTheFireOutOnLevelFive()
     {
         Game.Start(5);
-        Game.Do("walk FireSpot", "call Player PickUpItem");
-        Assert.True(Game.Get("Spray").activeSelf);
+        Game.Do("walk FireExSpot", "call Player PickUpItem", "wait 0.5", "walk FireSpot", "call Player PickUpItem");
+        Assert.True(Game.Shown("Spray"));
         Assert.True(Game.Of<Animator>("Player").GetBool("craft"));
         Game.Do("wait 3");
-        Assert.False(Game.Get("Spray").activeSelf);
+        Assert.False(Game.Shown("Spray"));
         Assert.False(Game.Of<Animator>("Player").GetBool("craft"));
         Game.Do("wait 5");
         Assert.True(LevelState.levelCleared());
@@ -168,16 +172,16 @@ public class Rules
     [Fact]
     public void PushedBullyIsHitAndTheOtherRunsToItsHideout()
     {
-        Game.Start(9);
+        Game.Start(9, 3);
         Game.Do("walk Bully4");
-        Assert.True(Game.Shown("BullyPush0"));
+        Assert.True(Game.Shown("BullyPush3"));
         Game.Do("call Player Push");
         Assert.False(Game.Shown("BullyPrompt"));
         Assert.False(Game.Of<Collider>("Bully3").enabled);
         Assert.True(Game.Of<Animator>("Bully3").GetCurrentAnimatorStateInfo(0).IsName("Hit"));
         Assert.Equal(Game.Get("Bully3").transform.position.z + 1.4f, Game.Get("Player").transform.position.z, 3);
         Assert.Equal("Catch other bully before he gets away!", Game.Of<Text>("InsText").text);
-        Assert.False(Game.Shown("BullyPush0"));
+        Assert.False(Game.Shown("BullyPush3"));
         Game.Do("wait 10");
         Assert.False(Game.Of<Animator>("Bully4").GetBool("run"));
         Assert.True(Vector3.Distance(Game.Get("Bully4").transform.position, Game.Get("Hideout").transform.position) <= 5);

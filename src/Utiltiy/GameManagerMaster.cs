@@ -34,7 +34,9 @@ namespace Utiltiy
                 case 3:
                     m_LevelManager.LevelThree();
                     m_LevelManager.Invoke("Levelthreedelay", 6f);
-                    break;
+                    // The start pop-up waits for the texts Levelthreedelay sets.
+                    Invoke("ShowStartPopUp", 6f);
+                    return;
                 case 4: m_LevelManager.LevelFour(); break;
                 case 5: m_LevelManager.LevelFive(); break;
                 case 6: m_LevelManager.LevelSix(); break;

@@ -50,7 +50,7 @@ public static class Play
                 Engine.Click(Number(words[1]), Number(words[2]));
                 break;
             case "stick":
-                EasyJoystick stick = UnityEngine.Object.FindObjectsOfType<EasyJoystick>(true)[0];
+                EasyJoystick stick = FindObjectOfLevel<EasyJoystick>();
                 if (words.Count > 2) stick.Hold(new Vector2(Number(words[1]), Number(words[2])));
                 else stick.Release();
                 break;

@@ -75,8 +75,8 @@ namespace UnityEngine
         {
             get
             {
-                foreach (GameObject g in Engine.objects)
-                    if (g.tag == "MainCamera" && g.activeInHierarchy && g.GetComponent<Camera>() is Camera c && c.enabled) return c;
+                foreach (GameObject g in GameObject.FindGameObjectsWithTag("MainCamera"))
+                    if (g.GetComponent<Camera>() is Camera c && c.enabled) return c;
                 return null;
             }
         }

@@ -396,14 +396,13 @@ public static class LevelScene
             Make("Level" + k + "Child0", spec, a, false);
             GameObject second = Make("Level" + k + "Child1", spec, a);
             Make("Level" + k + "Spot", second, a + new Vector3(0, 0, 8));
-            // levels 4 and 5, 8 and 9 use each other's objects (LevelManager.LevelFour ... LevelNine)
             if (k == 3)
             {
                 Item("Tortilla", spec, a + new Vector3(-3, 1, 4));
                 Item("Dropable", spec, a + new Vector3(0, 1, 6));
                 Item("Cherries", spec, a + new Vector3(3, 1, 4));
             }
-            else if (k == 1 || k == 4 || k == 7 || k == 8)
+            else if (k == 1 || k == 5 || k == 7 || k == 9)
             {
                 Item("menu", spec, a + new Vector3(-3, 1, 4));
                 GameObject drop = Item("menu drop point", spec, a + new Vector3(3, 1, 4));
@@ -442,9 +441,9 @@ public static class LevelScene
         catching.radiusFill = radiusFill;
         catching.CatchBar = catchBar;
 
-        // level 9's bullies (in the level-8 objects): child 0 of their parent is the push prompt
-        Vector3 b = Area(8) + new Vector3(0, 0, 10);
-        GameObject bullies = Make("Bullies", specifics[8], b);
+        // level 9's bullies: child 0 of their parent is the push prompt
+        Vector3 b = Area(9) + new Vector3(0, 0, 10);
+        GameObject bullies = Make("Bullies", specifics[9], b);
         Make("BullyPrompt", bullies, b);
         pm.m_Bully3 = Make("Bully3", bullies, b);
         pm.m_Bully3.AddComponent<Animator>();
@@ -453,7 +452,7 @@ public static class LevelScene
         pm.m_Bully4.GetComponent<NavMeshAgent>().enabled = false;
         Box(pm.m_Bully4, 3, true);
         bully2 runner = pm.m_Bully4.AddComponent<bully2>();
-        runner.Target = Make("Hideout", specifics[8], b + new Vector3(20, 0, 30));
+        runner.Target = Make("Hideout", specifics[9], b + new Vector3(20, 0, 30));
         runner.Push2 = bullyPush;
 
         Vector3 c = Area(10) + new Vector3(0, 0, 60);

@@ -48,8 +48,8 @@ public class DoorOpenInside : MonoBehaviour {
                 trigger.DoorTriggered();
             }
 
-            // Each entry starts its own timer, so several entries within 5 s close the door
-            // several times.
+            // Each entry restarts the timer, so the door closes 5 s after the last entry.
+            StopAllCoroutines();
             StartCoroutine(shutDoor()); 
             if (!boxcollider.isTrigger) boxcollider.enabled = false;
         }
@@ -65,6 +65,7 @@ public class DoorOpenInside : MonoBehaviour {
                 trigger.DoorTriggered();
             }
 
+            StopAllCoroutines();
             StartCoroutine(shutDoor());
             if (!boxcollider.isTrigger) boxcollider.enabled = false;
         }

@@ -33,11 +33,12 @@ public class EnterLawn : MonoBehaviour {
     }
 
     /// <summary>
-    /// Holds black for 1 s, fades the alpha over 2 s regardless of time scale, then hides the
-    /// image.
+    /// Makes the image opaque again after an earlier fade, holds black for 1 s, fades the alpha
+    /// over 2 s regardless of time scale, then hides the image.
     /// </summary>
     IEnumerator fadeOut()
     {
+        blackScreen.CrossFadeAlpha(1f, 0f, true);
         yield return new WaitForSeconds(1);
         blackScreen.CrossFadeAlpha(0.0f, 2f, true);
         yield return new WaitForSeconds(2);

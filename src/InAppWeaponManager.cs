@@ -82,11 +82,11 @@ public class InAppWeaponManager : MonoBehaviour
 
     /// <summary>
     /// The state flips at once, while the clip swap and weapon visibility finish 0.8 s (or 0.4 s)
-    /// later in the coroutine, so a second call inside that window starts the opposite coroutine
-    /// before the first ends.
+    /// later in the coroutine; a second call inside that window stops the first coroutine.
     /// </summary>
     public void SwitchWeapon()
     {
+        StopAllCoroutines();
         if (weaponState.Equals(WeaponState.UNARMED))
         {
             Armed();

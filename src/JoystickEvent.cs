@@ -73,7 +73,7 @@ public class JoystickEvent : MonoBehaviour
         if (move.joystickName == "joystick")  
         {
             // While running, pulling back to -0.2 or below slows to 3 and pushing to 0.1 or beyond
-            // restores 15; in between the speed is kept.
+            // restores 15 unless sprinting at 60; in between the speed is kept.
             if (move.joystickAxis.y <= -.2f)
             {
                 if (m_Animator.GetBool("Run"))
@@ -83,7 +83,7 @@ public class JoystickEvent : MonoBehaviour
             }
             else if (move.joystickAxis.y >= .1f)
             {
-                if (m_Animator.GetBool("Run"))
+                if (m_Animator.GetBool("Run") && stick.speed.y != 60)
                 {
                     stick.speed.y = 15;
                 }
@@ -98,10 +98,11 @@ public class JoystickEvent : MonoBehaviour
     public void Run()
     {
 
-        // Toggles running: leaving sets speed 5 and hides the sprint button, entering sets 15 and
-        // shows it.
+        // Toggles running: leaving ends any sprint, sets speed 5 and hides the sprint button,
+        // entering sets 15 and shows it.
         if (m_Animator.GetBool("Run"))
         {
+            onrelease();
             fr.fastrn_btn.gameObject.SetActive(false);
             
             stick.speed.y = 5;

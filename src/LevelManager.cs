@@ -253,32 +253,29 @@ public class LevelManager : MonoBehaviour, EnterIntoTrigger
     }
     public void LevelFour()
     {
-        // LevelFour uses the level five position and objects, and LevelFive uses the level four
-        // ones; Triggered, TriggeredTwo and successWait index the level objects by CurrentLevel,
-        // so swapping these pairs changes which objects those handlers touch.
-        m_groundPlayer.transform.position = m_l5PlayerPosition.transform.position;
-        m_groundPlayer.transform.rotation = m_l5PlayerPosition.transform.rotation;
-        m_l5Specifics.SetActive(true); //active startedObject
+        m_groundPlayer.transform.position = m_l4PlayerPosition.transform.position;
+        m_groundPlayer.transform.rotation = m_l4PlayerPosition.transform.rotation;
+        m_l4Specifics.SetActive(true); //active startedObject
 
         m_StartText.text = "Pick up the tray and put it back to kitchen ";
         m_InsText.text = "Pick up the tray and put it back to kitchen ";
         this.pickdrop.setupertext("Pick up the tray from table");
         m_groundPlayer.GetComponent<raycaster>().setnextpickstring("pick this tray");
         // getLevelSpecifics returns this reference, so it must match the objects activated above.
-        CLevelSpecifics = m_l5Specifics;
+        CLevelSpecifics = m_l4Specifics;
     }
 
     public void LevelFive()
     {
-        m_groundPlayer.transform.position = m_l4PlayerPosition.transform.position;
-        m_groundPlayer.transform.rotation = m_l4PlayerPosition.transform.rotation;
-        m_l4Specifics.SetActive(true); //active startedObject
+        m_groundPlayer.transform.position = m_l5PlayerPosition.transform.position;
+        m_groundPlayer.transform.rotation = m_l5PlayerPosition.transform.rotation;
+        m_l5Specifics.SetActive(true); //active startedObject
         m_groundPlayer.GetComponent<raycaster>().setnextpickstring("menu");
         m_StartText.text = "pick menu from shelf in kitchen and give to the Customer";
         m_InsText.text = "pick menu from shelf in kitchen and give to the Customer";
         this.pickdrop.setupertext("pick menu from shelf in kitchen");
 
-        CLevelSpecifics = m_l4Specifics;
+        CLevelSpecifics = m_l5Specifics;
     }
     public void uperstr()
     {
@@ -315,26 +312,24 @@ public class LevelManager : MonoBehaviour, EnterIntoTrigger
     public void LevelEight()
     {
 
-        // LevelEight and LevelNine are swapped the same way, using the level nine and level eight
-        // objects respectively.
-        m_groundPlayer.transform.position = m_l9playerPosition.transform.position;
-        m_groundPlayer.transform.rotation = m_l9playerPosition.transform.rotation;
-        m_l9Specifics.SetActive(true); //active startedObject
+        m_groundPlayer.transform.position = m_l8playerPosition.transform.position;
+        m_groundPlayer.transform.rotation = m_l8playerPosition.transform.rotation;
+        m_l8Specifics.SetActive(true); //active startedObject
         m_StartText.text = "pick the tray and deliver to the Customer";
         m_InsText.text = "pick the tray and deliver to the Customer";
-        CLevelSpecifics = m_l9Specifics;
+        CLevelSpecifics = m_l8Specifics;
         this.pickdrop.setupertext("pick tray from kitchen");
         m_groundPlayer.GetComponent<raycaster>().setnextpickstring("pick this tray");
     }
 
     public void LevelNine()
     {
-        m_groundPlayer.transform.position = m_l8playerPosition.transform.position;
-        m_groundPlayer.transform.rotation = m_l8playerPosition.transform.rotation;
-        m_l8Specifics.SetActive(true); //active startedObject
-        CLevelSpecifics = m_l8Specifics;
+        m_groundPlayer.transform.position = m_l9playerPosition.transform.position;
+        m_groundPlayer.transform.rotation = m_l9playerPosition.transform.rotation;
+        m_l9Specifics.SetActive(true); //active startedObject
+        CLevelSpecifics = m_l9Specifics;
         m_StartText.text = "pick menu from shelf in kitchen and give to the Customer ";
-        m_InsText.text = "pick the tray and deliver to the Customer";
+        m_InsText.text = "pick menu from shelf in kitchen and give to the Customer";
         this.pickdrop.setupertext("pick menu from shelf in kitchen");
         m_groundPlayer.GetComponent<raycaster>().setnextpickstring("menu");
     }

@@ -15,6 +15,7 @@ public class OutterDoubleCheck : MonoBehaviour
     /// </summary>
     public void SwitchOffRoom()
     {
+        if (disableRoutine != null) StopCoroutine(disableRoutine);
         disableRoutine = StartCoroutine(DisableAllItems());
     }
 

@@ -31,7 +31,7 @@ public class PlayerMovement : MonoBehaviour ,PlayerMovementListener
     private Quaternion m_Rotation;
     private Animator m_Animator;
     private Quaternion handRotation;
-    private GameObject m_Noddles;
+    public GameObject m_Noddles;
     private AnimatorStateInfo m_AnimatorState;
     private EnterIntoTrigger trigger;
     Quaternion PlayerRotation;
@@ -153,13 +153,15 @@ public class PlayerMovement : MonoBehaviour ,PlayerMovementListener
 
     /// <summary>
     /// Three modes, checked in order: placing a carried item, spraying the extinguisher, or picking
-    /// up m_Item. The place path reads m_Item.name, so an item must have been reported first.
+    /// up m_Item; a reported placement or spray serves one press. The place path reads m_Item.name,
+    /// so an item must have been reported first.
     /// </summary>
     public void PickUpItem()
     {
         m_PickUpButton.SetActive(false);
         if (placeItem)
         {
+            placeItem = false;
             normalizeTime = 0.8f;
             if (m_Animation == 1)
             {
@@ -246,6 +248,7 @@ public class PlayerMovement : MonoBehaviour ,PlayerMovementListener
 
         else if (throwParticles)
         {
+            throwParticles = false;
             normalizeTime = 0.8f;
             if (m_Animation == 1)
             {

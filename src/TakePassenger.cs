@@ -22,7 +22,8 @@ public GameObject endPosition;
 		if (other.gameObject.tag == "PlayerCar") {
 
             BlackPanel.SetActive(true);
-            StartCoroutine(fadeOut());
+            // The fade runs on the black screen, as this object is switched off below.
+            blackScreen.StartCoroutine(fadeOut());
             helpingMale.SetActive (false);
 			if (male != null) {
 				male.SetActive (true);

@@ -100,6 +100,7 @@ public class VehicleAIMotor : MonoBehaviour
                 // exist in the scene.
                 player = GameObject.FindGameObjectWithTag("Player");
                 gameObject.transform.LookAt(player.transform.position);
+                GetComponent<NavMeshAgent>().enabled = true;
                 agent.destination = player.transform.position;
             }
             Startchase = true;

@@ -78,7 +78,7 @@ public class chasing : MonoBehaviour {
 		
 		}
 
-		if (script == other_script.normal) {
+		if (script == other_script.normal && currentTarget == null) {
 			
 			if (modee == mode.waypoint) {
 				again_to_waypoint_rpg ();
@@ -212,9 +212,8 @@ public class chasing : MonoBehaviour {
 
 	public void again_to_waypoint_rpg()
 	{
-		// Resumes at the waypoint after the saved one without wrapping, so lastpoint + 1 must be
-		// below childCount.
-		waypointNum = lastpoint + 1;
+		// Resumes at the waypoint after the saved one, wrapping to the first after the last.
+		waypointNum = (lastpoint + 1) % waypoint.childCount;
 		currentTarget = waypoint.GetChild(waypointNum);
 		GetComponent<NavMeshAgent> ().enabled = true;
 	}
@@ -228,13 +227,13 @@ public class chasing : MonoBehaviour {
 		modee = mode.chase;
 		// Needs a dogsactive in the scene; the chase target is its germanshepherds.
 		currentTarget = da.germanshepherds.transform;
-		GetComponent<NavMeshAgent> ().enabled = false;
+		GetComponent<NavMeshAgent> ().enabled = true;
 	}
 
 	public void again_to_waypoint_normal()
 	{
 		modee = mode.waypoint;
-					waypointNum = lastpoint + 1;
+					waypointNum = (lastpoint + 1) % waypoint.childCount;
 					currentTarget = waypoint.GetChild(waypointNum);
 	}
 

@@ -264,6 +264,7 @@ public class pickdrop : MonoBehaviour
         Debug.Log("Cherries");
         picked = false;
         anim.SetLayerWeight(1, 0);
+        anim.SetLayerWeight(2, 0);
         anim.SetTrigger("pickk");
         yield return new WaitForSeconds(.5f);
         tray_Cherries.gameObject.SetActive(true);
@@ -346,7 +347,7 @@ public class pickdrop : MonoBehaviour
             setupertext("drop menu in front of costumer");
             part_menu.gameObject.SetActive(false);
             lm.m_groundPlayer.GetComponent<raycaster>().setnextpickstring("menu drop point");
-            lm.m_l4Specifics.gameObject.transform.GetChild(0).gameObject.SetActive(true);
+            lm.m_l5Specifics.gameObject.transform.GetChild(0).gameObject.SetActive(true);
 
         }
         if (Utiltiy.LevelState.CurrentLevel == 7)
@@ -357,14 +358,12 @@ public class pickdrop : MonoBehaviour
             lm.m_l7Specifics.gameObject.transform.GetChild(0).gameObject.SetActive(true);
             lm.m_l7Specifics.gameObject.transform.GetChild(1).gameObject.SetActive(true);
         }
-        // Level 8 turns on m_l9Specifics and level 9 turns on m_l8Specifics; the level numbers and
-        // container names do not line up.
         if (Utiltiy.LevelState.CurrentLevel == 8)
         {
             setupertext("drop menu in front of costumer");
             part_menu.gameObject.SetActive(false);
             lm.m_groundPlayer.GetComponent<raycaster>().setnextpickstring("menu drop point");
-            lm.m_l9Specifics.gameObject.transform.GetChild(0).gameObject.SetActive(true);
+            lm.m_l8Specifics.gameObject.transform.GetChild(0).gameObject.SetActive(true);
 
         }
         if (Utiltiy.LevelState.CurrentLevel == 9)
@@ -372,7 +371,7 @@ public class pickdrop : MonoBehaviour
             setupertext("drop menu in front of costumer");
             part_menu.gameObject.SetActive(false);
             lm.m_groundPlayer.GetComponent<raycaster>().setnextpickstring("menu drop point");
-            lm.m_l8Specifics.gameObject.transform.GetChild(0).gameObject.SetActive(true);
+            lm.m_l9Specifics.gameObject.transform.GetChild(0).gameObject.SetActive(true);
         }
     }
     public void menuthow(GameObject pickobj)
@@ -877,15 +876,16 @@ public class pickdrop : MonoBehaviour
     }
 
 
+    Coroutine typing;
     public void setupertext(string abc)
     {
-        StartCoroutine(setupertextt(abc));
+        if (typing != null) StopCoroutine(typing);
+        typing = StartCoroutine(setupertextt(abc));
     }
 
     /// <summary>
     /// Types the hint one character every 0.04 seconds, so a 20-character hint takes 0.8 seconds.
-    /// Each call starts a new coroutine and none is stopped, so two quick calls interleave their
-    /// letters into the same text.
+    /// A new hint stops the one still being typed.
     /// </summary>
     public IEnumerator setupertextt(string nextpick)
     {

@@ -77,6 +77,10 @@ public class Jobs
         Assert.False(Game.Shown("Pan"));
         Assert.True(Game.Get("PlayerMovement.m_Pan").activeSelf);
         Assert.Equal("Run Away or Pricipal will catch you and will punish you!", Game.Of<Text>("InsText").text);
+        Game.Do("walk PlaceSpot", "call Player PickUpItem", "wait 0.5", "walk FireExSpot", "call Player PickUpItem", "wait 0.5");
+        Assert.True(Game.Shown("FireEx"));
+        Game.Do("call Player MakeItem", "wait 3");
+        Assert.True(Game.Get("PlayerMovement.m_Noddles").activeSelf);
     }
 
     [Fact]
@@ -94,6 +98,9 @@ public class Jobs
         Assert.True(Game.Shown("PlayerCamera"));
         Assert.True(Game.Of<Animator>("Friend3").GetBool("walk"));
         Assert.True(Vector3.Distance(start, Game.Get("Player").transform.position) > Vector3.Distance(Game.Get("Friend3").transform.position, Game.Get("Player").transform.position));
+        Game.Start(4);
+        Game.Do("walk TriggerSpot");
+        Assert.True(Game.Shown("Friend4") && Game.Of<PrincipalMotor>("Friend4").enabled);
     }
 
     [Fact]
@@ -123,6 +130,8 @@ public class Jobs
         Game.Do("wait 3");
         Assert.False(Game.Shown("BlackScreen"));
         Assert.Equal(0f, Game.Of<Image>("BlackScreen").color.a, 2);
+        Game.Do("walk EnterHouse", "wait 0.5");
+        Assert.Equal(Color.black, Game.Of<Image>("BlackScreen").color);
     }
 
     [Fact]
@@ -136,6 +145,7 @@ public class Jobs
         Assert.True(Game.Shown("FastRunButton"));
         Assert.Equal(15f, Game.Of<EasyJoystick>("joystick").speed.y);
         Game.Of<JoystickEvent>("Player").onpress();
+        Game.Do("wait 0.5");
         Assert.Equal(60f, Game.Of<EasyJoystick>("joystick").speed.y);
         Assert.True(Game.Of<MotionBlur>("PlayerCamera").enabled);
         Assert.True(Game.Shown("fastrun.trail"));
@@ -204,7 +214,7 @@ public class Jobs
         Game.Start(4);
         Game.Do("call GameManager ifVideoWatched");
         Assert.Equal(5, LevelState.CurrentLevel);
-        Assert.Equal(LevelScene.Area(4), Game.Get("Player").transform.position);
+        Assert.Equal(LevelScene.Area(5), Game.Get("Player").transform.position);
         Assert.Equal("pick menu from shelf in kitchen and give to the Customer", Game.Of<Text>("StartText").text);
         Game.Do("walk FailZone", "call GameManager ifVideoNotWatched");
         Assert.Equal(5, LevelState.CurrentLevel);
@@ -241,6 +251,8 @@ public class Jobs
         Assert.False(Game.Shown("Passenger"));
         Assert.True(Game.Shown("EndPosition"));
         Assert.Equal(Game.Get("EndPosition").transform.position, LevelState.pointer);
+        Game.Do("wait 2.1");
+        Assert.False(Game.Shown("BlackPanel"));
         Game.Start(1);
         Game.Do("wait 1");
         Assert.Equal(Mathf.Sin(Time.time) * 60, Game.Get("Pivot1").transform.eulerAngles.y, 1);

@@ -74,7 +74,7 @@ public class Rules
             drops.slatinipick(new GameObject("salatini"));
             Game.Do("wait 2.2");
             Assert.Equal("Dropable", NextPick());
-            drops.slatinidrop(Game.Get("Level4Child1"));
+            drops.slatinidrop(Game.Get("Level5Child1"));
             Game.Do("wait 2.4");
             Assert.Equal(i < 3 ? "salatini" : "ovan door", NextPick());
         }
@@ -165,6 +165,8 @@ public class Rules
         Game.Do("wait 3");
         Assert.False(Game.Shown("Spray"));
         Assert.False(Game.Of<Animator>("Player").GetBool("craft"));
+        Game.Do("walk PickUpSpot", "call Player PickUpItem", "wait 0.5");
+        Assert.True(Game.Get("PlayerMovement.m_Pan").activeSelf);
         Game.Do("wait 5");
         Assert.True(LevelState.levelCleared());
     }
@@ -191,8 +193,10 @@ public class Rules
     public void PoliceCarChasesThenSlowsDownWithinFifty()
     {
         Game.Start(10);
-        Game.Do("call PoliceCar StartDelay", "wait 3.1");
         NavMeshAgent agent = Game.Of<NavMeshAgent>("PoliceCar");
+        agent.enabled = false;
+        Game.Do("call PoliceCar StartDelay", "wait 3.1");
+        Assert.True(agent.enabled);
         Assert.True(Game.Shown("PoliceRadius"));
         Assert.Equal(30f, agent.speed);
         Game.Do("wait 1");
@@ -215,6 +219,15 @@ public class Rules
         Game.Do("walk Garden");
         Assert.True(agent.enabled);
         Assert.Equal(Game.Get("WP3").transform.position, agent.destination);
+        Game.Do("walk Guard", "walk Garden");
+        Assert.Equal(Game.Get("WP0").transform.position, agent.destination);
+        Game.Do("call Guard waypoint_to_chase_norma", "wait 1");
+        Assert.True(agent.enabled);
+        Assert.Equal(Game.Get("GermanShepherds").transform.position, agent.destination);
+        Game.Start(2);
+        Game.Of<chasing>("Guard").script = chasing.other_script.normal;
+        Game.Do("wait 3");
+        Assert.Equal(Game.Get("WP2").transform.position, Game.Of<NavMeshAgent>("Guard").destination);
     }
 
     [Fact]

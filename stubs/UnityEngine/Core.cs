@@ -250,6 +250,8 @@ namespace UnityEngine
 
         public void StopCoroutine(Coroutine routine) { Engine.coroutines.Remove(routine); }
 
+        public void StopAllCoroutines() { Engine.coroutines.RemoveAll(c => c.owner == this); }
+
         public void Invoke(string methodName, float time)
         {
             Engine.invokes.Add(new KeyValuePair<double, Action>(Time.now + time, () => { if (this) Engine.Send(this, methodName); }));

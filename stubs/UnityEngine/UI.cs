@@ -4,7 +4,7 @@ using System;
 
 namespace UnityEngine.UI
 {
-    public class Graphic : Behaviour
+    public class Graphic : MonoBehaviour
     {
         public Color color = Color.white;
         float fadeFrom, fadeTo, fadeTime, fadeDuration;

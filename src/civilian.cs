@@ -24,7 +24,7 @@ public class civilian : MonoBehaviour
     {
         GetComponent<Animator>().SetBool("read", true);
         // The delay lets the read animation start before the menu appears.
-        yield return new WaitForSeconds((float)0.7);
+        yield return new WaitForSeconds(0.7f);
         menu.gameObject.SetActive(true);
     }
 

@@ -199,7 +199,7 @@ public class pickdrop : MonoBehaviour
         yield return new WaitForSeconds(.5f);
         // Spawned at the hand's current position and rotation, so it lands wherever the hand is at
         // that moment.
-        GameObject abc = (GameObject)GameObject.Instantiate(pref_Tortilla, handpos.transform.position, handpos.transform.rotation);
+        GameObject.Instantiate(pref_Tortilla, handpos.transform.position, handpos.transform.rotation);
 
         h_Tortilla.gameObject.SetActive(false);
 
@@ -476,7 +476,7 @@ public class pickdrop : MonoBehaviour
         anim.SetLayerWeight(1, 0);
         anim.SetTrigger("pickk");
         yield return new WaitForSeconds(.5f);
-        GameObject abc = (GameObject)GameObject.Instantiate(prf_plate, handpos.transform.position, handpos.transform.rotation);
+        GameObject.Instantiate(prf_plate, handpos.transform.position, handpos.transform.rotation);
 
         h_plate.gameObject.SetActive(false);
 
@@ -542,7 +542,7 @@ public class pickdrop : MonoBehaviour
         anim.SetLayerWeight(2, 0);
         anim.SetTrigger("pickk");
         yield return new WaitForSeconds(.5f);
-        GameObject abc = (GameObject)GameObject.Instantiate(prf_parlin, handpos.transform.position, handpos.transform.rotation);
+        GameObject.Instantiate(prf_parlin, handpos.transform.position, handpos.transform.rotation);
 
         h_parlin.gameObject.SetActive(false);
 
@@ -593,7 +593,7 @@ public class pickdrop : MonoBehaviour
         anim.SetLayerWeight(2, 0);
         anim.SetTrigger("pickk");
         yield return new WaitForSeconds(.5f);
-        GameObject abc = (GameObject)GameObject.Instantiate(prf_slatini, handpos.transform.position, handpos.transform.rotation);
+        GameObject.Instantiate(prf_slatini, handpos.transform.position, handpos.transform.rotation);
 
         h_slatini.gameObject.SetActive(false);
 
@@ -779,7 +779,7 @@ public class pickdrop : MonoBehaviour
 
         if (Utiltiy.LevelState.CurrentLevel == 2)
         {
-            GameObject abc = (GameObject)GameObject.Instantiate(pref_full_recipe, handpos.transform.position, handpos.transform.rotation);
+            GameObject.Instantiate(pref_full_recipe, handpos.transform.position, handpos.transform.rotation);
 
             h_full_recipe.gameObject.SetActive(false);
             setupertext("Good work");
@@ -787,7 +787,7 @@ public class pickdrop : MonoBehaviour
         }
         if (Utiltiy.LevelState.CurrentLevel == 4)
         {
-            GameObject abc = (GameObject)GameObject.Instantiate(pref_full_recipe_l4, handpos.transform.position, handpos.transform.rotation);
+            GameObject.Instantiate(pref_full_recipe_l4, handpos.transform.position, handpos.transform.rotation);
 
             h_full_recipe_l4.gameObject.SetActive(false);
             setupertext("Good work");
@@ -795,7 +795,7 @@ public class pickdrop : MonoBehaviour
         }
         if (Utiltiy.LevelState.CurrentLevel == 6)
         {
-            GameObject abc = (GameObject)GameObject.Instantiate(pref_full_recipe_l5, handpos.transform.position, handpos.transform.rotation);
+            GameObject.Instantiate(pref_full_recipe_l5, handpos.transform.position, handpos.transform.rotation);
 
             h_full_recipe_l5.SetActive(false);
             setupertext("Good work");
@@ -803,7 +803,7 @@ public class pickdrop : MonoBehaviour
         }
         if (Utiltiy.LevelState.CurrentLevel == 8)
         {
-            GameObject abc = (GameObject)GameObject.Instantiate(pref_full_recipe_l8, handpos.transform.position, handpos.transform.rotation);
+            GameObject.Instantiate(pref_full_recipe_l8, handpos.transform.position, handpos.transform.rotation);
 
             h_full_recipe_l8.SetActive(false);
             setupertext("Good work");
@@ -811,7 +811,7 @@ public class pickdrop : MonoBehaviour
         }
         if (Utiltiy.LevelState.CurrentLevel == 10)
         {
-            GameObject abc = (GameObject)GameObject.Instantiate(pref_full_recipe_l10, handpos.transform.position, handpos.transform.rotation);
+            GameObject.Instantiate(pref_full_recipe_l10, handpos.transform.position, handpos.transform.rotation);
 
             h_full_recipe_l10.SetActive(false);
             setupertext("Good work");
@@ -877,10 +877,10 @@ public class pickdrop : MonoBehaviour
 
 
     Coroutine typing;
-    public void setupertext(string abc)
+    public void setupertext(string text)
     {
         if (typing != null) StopCoroutine(typing);
-        typing = StartCoroutine(setupertextt(abc));
+        typing = StartCoroutine(setupertextt(text));
     }
 
     /// <summary>

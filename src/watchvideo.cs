@@ -12,7 +12,7 @@ public class watchvideo : MonoBehaviour
 	{
 		// Looks on this same GameObject only, so a manager elsewhere in the scene leaves this
 		// null.
-		this.gameManager = base.gameObject.GetComponent<Utiltiy.GameManagerMaster>();
+		gameManager = gameObject.GetComponent<Utiltiy.GameManagerMaster>();
 	}
 
 	public void ifVideoWatched()
@@ -23,7 +23,7 @@ public class watchvideo : MonoBehaviour
 
 	public void ifVideoNotWatched()
 	{
-		this.gameManager.Restart();
+		gameManager.Restart();
 	}
 
 	public void watchVideo()

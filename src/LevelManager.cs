@@ -496,7 +496,7 @@ public class LevelManager : MonoBehaviour, EnterIntoTrigger
             m_InsText.text = "Police Vehicles are coming for you. Run as fast as you can!"; m_GameManager.GetComponent<Utiltiy.GameManagerMaster>().InstructionsUp();
         }
 
-        else if (Utiltiy.LevelState.CurrentLevel == PLAYER)//Level 10
+        else if (Utiltiy.LevelState.CurrentLevel == 10)//Level 10
         {
 
             m_l10Specifics.transform.GetChild(1).gameObject.SetActive(false); //Proceed with Player Value
@@ -704,7 +704,7 @@ public class LevelManager : MonoBehaviour, EnterIntoTrigger
             m_l8Specifics.transform.GetChild(1).gameObject.SetActive(false);
         else if (Utiltiy.LevelState.CurrentLevel == 9)
             m_l9Specifics.transform.GetChild(1).gameObject.SetActive(false);
-        else if (Utiltiy.LevelState.CurrentLevel == PLAYER)
+        else if (Utiltiy.LevelState.CurrentLevel == 10)
             m_l10Specifics.transform.GetChild(1).gameObject.SetActive(false);
 
 

@@ -11,7 +11,6 @@ using UnityEngine.SceneManagement;
 
 public class LevelManager : MonoBehaviour, EnterIntoTrigger
 {
-    const int PLAYER = 10;
     [Header ("Level One Items")]
     public GameObject tutorialPanel; //Tutorial menu
 
